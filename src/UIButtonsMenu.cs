@@ -13,11 +13,11 @@ public class UIButtonsMenu : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Hides the options panel at start. The check mark is not placed until a camera button is
-	/// pressed.
+	/// Hides the options panel at start and places the check mark from the stored camera type.
 	/// </summary>
 	void Start () {
 		optionsMenu ();
+		cameraStates ();
 	}
 	
 	public void loadlvl(string lvl){
