@@ -51,7 +51,9 @@ public static class Scenes
 
 		Trigger("Spikes", V(-10, 0, 0), typeof(Kill));
 		GameObject gear = At("BigGear", V(-10, 2, 10), typeof(AudioSource), typeof(BigGear));
-		gear.Set<BigGear>(b => { b.gearSound = Clip("gear"); b.killer = Trigger("GearTeeth", V(0, 1, 0), typeof(Kill), gear); });
+		GameObject teeth = Trigger("GearTeeth", V(-10, 3, 10), typeof(Kill));
+		teeth.transform.parent = gear.transform;
+		gear.Set<BigGear>(b => { b.gearSound = Clip("gear"); b.killer = teeth; });
 		Trigger("Blades", V(-10, 1, 20), typeof(AudioSource), typeof(Blades), typeof(Kill))
 			.Set<Blades>(b => { b.objB = At("BladesEnd", V(-14, 1, 20)); b.speed = 1; b.bladeSound = Clip("blade"); });
 		At("Crush", V(-10, 0, 30), typeof(AudioSource), typeof(Crush)).Set<Crush>(c => {
@@ -122,13 +124,9 @@ public static class Scenes
 
 	static GameObject Fade() => UI("Fade", typeof(Image)).Set<Image>(i => i.color = new Color(0, 0, 0, 1));
 
-	static GameObject Trigger(string name, Vector3 at, params Type[] types) => Trigger(name, at, types, null);
-
-	static GameObject Trigger(string name, Vector3 at, Type type, GameObject parent) => Trigger(name, at, new[] { type }, parent);
-
-	static GameObject Trigger(string name, Vector3 at, Type[] types, GameObject parent)
+	static GameObject Trigger(string name, Vector3 at, params Type[] types)
 	{
-		GameObject go = Child(name, parent, at, types.Append(typeof(BoxCollider)).ToArray());
+		GameObject go = At(name, at, types.Append(typeof(BoxCollider)).ToArray());
 		go.GetComponent<Collider>().isTrigger = true;
 		return go;
 	}
