@@ -41,9 +41,11 @@ public class FadeOut : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// Starts fading back to black over about 1 second. Nothing here loads a scene afterwards.
+	/// Starts fading back to black over about 1 second, with the image scaled back up to cover the UI.
+	/// Nothing here loads a scene afterwards.
 	/// </summary>
 	public void fadeNow(){
 		fb = true;
+		fade.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
 	}
 }

@@ -51,8 +51,8 @@ public class Plataforms : MonoBehaviour {
 			}
 		}
 		// The tilt-down ends when the x angle wraps to 355 or above. The angle is then snapped to
-		// 359, and canPlay is reset so the next move can play its sound again.
-		if (transform.localEulerAngles.x >= 355 && !rotatingU) {
+		// 359 once, and canPlay is reset so the next move can play its sound again.
+		if (rotatingD && transform.localEulerAngles.x >= 355 && !rotatingU) {
 			canPlay = true;
 			rotatingD = false;
 			transform.localEulerAngles = new Vector3(359,fb,0);
@@ -69,9 +69,9 @@ public class Plataforms : MonoBehaviour {
 			}
 		}
 		// Unity reports x in the range 0 to 360. This branch only acts on angles above 10, so the
-		// near-zero rest angle is skipped. The tilt-up stops at 271 or below and snaps to 270.
+		// near-zero rest angle is skipped. The tilt-up stops at 271 or below and snaps to 270 once.
 		if (transform.localEulerAngles.x  > 10 ) {
-			if(transform.localEulerAngles.x <= 271 && !rotatingD){
+			if(rotatingU && transform.localEulerAngles.x <= 271 && !rotatingD){
 				canPlay = true;
 				rotatingU = false;
 				transform.localEulerAngles = new Vector3(270,fb,0);

@@ -96,6 +96,7 @@ public class JobTests
 		Assert.Equal(At("CharPosition"), At("Lyn(Clone)"));
 		Do("call Canvas fadeNow", "run 0.5");
 		Assert.InRange(O("Fade").GetComponent<Image>().color.a, 0.4f, 0.6f);
+		Assert.Equal("(1, 1, 1)", Scale("Fade"));
 		Assert.InRange(At("MenuMaze(Clone)").z, -16.95f, -16.75f);
 		Do("run 6");
 		Assert.Equal(2, Host.objects.FindAll(o => o.name == "MenuMaze(Clone)").Count);
@@ -237,6 +238,7 @@ public class JobTests
 		Do("run 1.8");
 		Assert.Equal(At("SawB"), At("Saw"));
 		Assert.Equal(270, O("Plataform").transform.localEulerAngles.x);
+		Assert.Equal((1, 1), (Plays("Plataform", "plataformDownEnd"), Plays("Plataform", "plataformUpEnd")));
 		Assert.Equal(2, Plays("BigGear", "gear"));
 		Assert.Equal("(0, 0, 132)", O("Rotor").transform.localEulerAngles.ToString());
 	}
