@@ -4,10 +4,10 @@ using UnityEngine.UI;
 public class FadeOut : MonoBehaviour {
 
 	GameObject fade;
-	Image fc;
-	float i = 1;
+	Image fadeImage;
+	float alpha = 1;
 
-	bool fb;
+	bool fadingBack;
 
 	/// <summary>
 	/// Needs a scene object named Fade. Find returns null if it is missing.
@@ -18,24 +18,24 @@ public class FadeOut : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (fb == false) {
-				fc = fade.GetComponent<Image> ();
-				fc.color = new Color (0, 0, 0, i);
+		if (fadingBack == false) {
+				fadeImage = fade.GetComponent<Image> ();
+				fadeImage.color = new Color (0, 0, 0, alpha);
 
 				// Fades from black to clear over about 1 second. The image is then scaled to zero
 				// so it stops covering the UI.
-				if (i > 0) {
-					i -= Time.deltaTime / 1;
+				if (alpha > 0) {
+					alpha -= Time.deltaTime / 1;
 				} else {
 					fade.GetComponent<RectTransform> ().localScale = new Vector3 (0, 0, 1);
 				}
 		}
-		if (fb == true) {
-			fc = fade.GetComponent<Image>();
-			fc.color = new Color(0,0,0,i);
+		if (fadingBack == true) {
+			fadeImage = fade.GetComponent<Image>();
+			fadeImage.color = new Color(0,0,0,alpha);
 
-			if(i<1){
-				i += Time.deltaTime / 1;
+			if(alpha<1){
+				alpha += Time.deltaTime / 1;
 			}
 		}
 
@@ -45,7 +45,7 @@ public class FadeOut : MonoBehaviour {
 	/// Nothing here loads a scene afterwards.
 	/// </summary>
 	public void fadeNow(){
-		fb = true;
+		fadingBack = true;
 		fade.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
 	}
 }

@@ -6,9 +6,9 @@ public class LoadingScreen : MonoBehaviour {
 	public static string lvl;
 
 	public GameObject fade;
-	Image fc;
-	float i = 1;
-	bool fb;
+	Image fadeImage;
+	float alpha = 1;
+	bool fadingBack;
 
 
 	/// <summary>
@@ -26,29 +26,29 @@ public class LoadingScreen : MonoBehaviour {
 	/// </summary>
 	IEnumerator Load() {
 		AsyncOperation async = Application.LoadLevelAsync(lvl);
-		fb = true;
+		fadingBack = true;
 		yield return async;
 		Debug.Log("Loading complete");
 	}
 
 	void Update () {
-		if (fb == false) {
-			fc = fade.GetComponent<Image> ();
-			fc.color = new Color (0, 0, 0, i);
+		if (fadingBack == false) {
+			fadeImage = fade.GetComponent<Image> ();
+			fadeImage.color = new Color (0, 0, 0, alpha);
 			
-			// Once the fade-in finishes, fb is set, so Load runs only one time.
-			if (i > 0) {
-				i -= Time.deltaTime / 1;
+			// Once the fade-in finishes, fadingBack is set, so Load runs only one time.
+			if (alpha > 0) {
+				alpha -= Time.deltaTime / 1;
 			} else {
 				StartCoroutine(Load());
 			}
 		}
-		if (fb == true) {
-			fc = fade.GetComponent<Image>();
-			fc.color = new Color(0,0,0,i);
+		if (fadingBack == true) {
+			fadeImage = fade.GetComponent<Image>();
+			fadeImage.color = new Color(0,0,0,alpha);
 			
-			if(i<1){
-				i += Time.deltaTime / 1;
+			if(alpha<1){
+				alpha += Time.deltaTime / 1;
 			}
 		}
 	}

@@ -4,12 +4,12 @@ using UnityEngine.UI;
 public class SplashBlender : MonoBehaviour {
 
 	GameObject fade;
-	Image fc;
-	float i = 1;
+	Image fadeImage;
+	float alpha = 1;
 	
-	bool fb;
+	bool fadingBack;
 
-	float b;
+	float elapsed;
 
 	void Awake () {
 		fade = GameObject.Find("Fade");
@@ -18,24 +18,24 @@ public class SplashBlender : MonoBehaviour {
 	void Update () {
 		// After 3 seconds the screen fades back in over about 2 seconds, then loads
 		// SelteBexSplash.
-		b += Time.deltaTime;
-		if (b > 3) {
-			fb = true;
+		elapsed += Time.deltaTime;
+		if (elapsed > 3) {
+			fadingBack = true;
 		}
-		if (fb == false) {
-			fc = fade.GetComponent<Image> ();
-			fc.color = new Color (0, 0, 0, i);
+		if (fadingBack == false) {
+			fadeImage = fade.GetComponent<Image> ();
+			fadeImage.color = new Color (0, 0, 0, alpha);
 			
-			if (i > 0) {
-				i -= Time.deltaTime / 1;
+			if (alpha > 0) {
+				alpha -= Time.deltaTime / 1;
 			}
 		}
-		if (fb == true) {
-			fc = fade.GetComponent<Image>();
-			fc.color = new Color(0,0,0,i);
+		if (fadingBack == true) {
+			fadeImage = fade.GetComponent<Image>();
+			fadeImage.color = new Color(0,0,0,alpha);
 			
-			if(i<1){
-				i += Time.deltaTime / 2;
+			if(alpha<1){
+				alpha += Time.deltaTime / 2;
 			}else{
 				Application.LoadLevel("SelteBexSplash");
 			}

@@ -4,31 +4,31 @@ using UnityEngine.UI;
 public class SplashFading : MonoBehaviour {
 
 	GameObject fade;
-	Image fc;
-	float i = 1;
+	Image fadeImage;
+	float alpha = 1;
 
-	bool fb;
+	bool fadingBack;
 
 	void Awake () {
 		fade = GameObject.Find("Fade");
 	}
 
 	void Update () {
-		if (fb == false) {
-			fc = fade.GetComponent<Image> ();
+		if (fadingBack == false) {
+			fadeImage = fade.GetComponent<Image> ();
 			// Color channels are 0 to 1, so 255 clamps to white. This splash fades in from white.
-			fc.color = new Color (255, 255, 255, i);
+			fadeImage.color = new Color (255, 255, 255, alpha);
 
-			if (i > 0) {
-				i -= Time.deltaTime / 1;
+			if (alpha > 0) {
+				alpha -= Time.deltaTime / 1;
 			}
 		}
-		if (fb == true) {
-			fc = fade.GetComponent<Image>();
-			fc.color = new Color(255,255,255,i);
+		if (fadingBack == true) {
+			fadeImage = fade.GetComponent<Image>();
+			fadeImage.color = new Color(255,255,255,alpha);
 
-			if(i<1){
-				i += Time.deltaTime / 2;
+			if(alpha<1){
+				alpha += Time.deltaTime / 2;
 			}else{
 				LoadingScreen.lvl = "MainMenu";
 				Application.LoadLevel("Loading");
@@ -42,7 +42,7 @@ public class SplashFading : MonoBehaviour {
 	/// the loading screen.
 	/// </summary>
 	void fadeOut(){
-		fb = true;
+		fadingBack = true;
 	}
 
 }
