@@ -5,7 +5,7 @@ public class UIButtonsGame : MonoBehaviour {
 	GameObject optionsUI;
 	GameObject check;
 
-	bool optionsBool;
+	bool optionsHidden;
 
 	void Awake () {
 		optionsUI = GameObject.Find ("CameraOptions");
@@ -13,7 +13,7 @@ public class UIButtonsGame : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// optionsBool starts false, so this first toggle hides the options panel.
+	/// optionsHidden starts false, so this first toggle hides the options panel.
 	/// </summary>
 	void Start () {
 		optionsMenu ();
@@ -25,8 +25,8 @@ public class UIButtonsGame : MonoBehaviour {
 		Application.LoadLevel ("Loading");
 	}
 	public void optionsMenu(){
-		optionsBool = !optionsBool;
-		if (optionsBool) {
+		optionsHidden = !optionsHidden;
+		if (optionsHidden) {
 			optionsUI.GetComponent<RectTransform> ().localScale = new Vector3 (0,0,1);
 		} else {
 			optionsUI.GetComponent<RectTransform> ().localScale = new Vector3 (1,1,1);

@@ -5,7 +5,7 @@ public class UIButtonsMenu : MonoBehaviour {
 	GameObject optionsUI;
 	GameObject check;
 	
-	bool optionsBool;
+	bool optionsHidden;
 	
 	void Awake () {
 		optionsUI = GameObject.Find ("CameraOptions");
@@ -26,8 +26,8 @@ public class UIButtonsMenu : MonoBehaviour {
 	}
 	public void optionsMenu(){
 		// Each call toggles the panel. An odd number of calls leaves it hidden.
-		optionsBool = !optionsBool;
-		if (optionsBool) {
+		optionsHidden = !optionsHidden;
+		if (optionsHidden) {
 			optionsUI.GetComponent<RectTransform> ().localScale = new Vector3 (0,0,1);
 		} else {
 			optionsUI.GetComponent<RectTransform> ().localScale = new Vector3 (1,1,1);
