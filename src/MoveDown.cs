@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class MoveDown : MonoBehaviour {
 	private float m_LastRealTime;
-	private float taim;
+	private float elapsed;
 	
 	private bool ignoreTimescale = true;
 	
@@ -24,8 +24,8 @@ public class MoveDown : MonoBehaviour {
          // Drops 0.1 units per frame, so the total distance depends on the frame rate.
          transform.position = new Vector3 (transform.position.x,transform.position.y - 0.1f,transform.position.z);
          
-	 taim += 1f * deltaTime;
-		if(taim > 4){
+	 elapsed += 1f * deltaTime;
+		if(elapsed > 4){
 		GetComponent<MoveDown>().enabled = false;
 		}
 	 }

@@ -7,7 +7,7 @@ public class Plataforms : MonoBehaviour {
 	bool canStart;
 
 	bool canPlay = true;
-	bool timmer = true;
+	bool countingDown = true;
 
 	public AudioClip plataformD;
 	public AudioClip plataformU;
@@ -28,11 +28,11 @@ public class Plataforms : MonoBehaviour {
 	/// repeating tilt cycle.
 	/// </summary>
 	void Update () {
-		if (timmer) {
+		if (countingDown) {
 			timeStart -= Time.deltaTime;
 			if(timeStart < 0){
 				canStart = true;
-				timmer = false;
+				countingDown = false;
 			}
 		}
 		if (canStart) {
