@@ -17,7 +17,7 @@ public class UIAllCounters : MonoBehaviour {
 	/// </summary>
 	public static bool haveKey;
 
-	RectTransform s1,s2,s3,k;
+	RectTransform s1,s2,s3,keyIcon;
 
 	public AudioClip pick;
 
@@ -30,7 +30,7 @@ public class UIAllCounters : MonoBehaviour {
 		s1 = GameObject.Find ("Stars 1").GetComponent<RectTransform> ();
 		s2 = GameObject.Find ("Stars 2").GetComponent<RectTransform> ();
 		s3 = GameObject.Find ("Stars 3").GetComponent<RectTransform> ();
-		k = GameObject.Find ("HaveKey").GetComponent<RectTransform> ();
+		keyIcon = GameObject.Find ("HaveKey").GetComponent<RectTransform> ();
 	}
 	
 	// Update is called once per frame
@@ -63,7 +63,7 @@ public class UIAllCounters : MonoBehaviour {
 	/// </summary>
 	void ShowSK(){
 		if (haveKey) {
-			k.transform.localScale = new Vector3 (1, 1, 1);
+			keyIcon.transform.localScale = new Vector3 (1, 1, 1);
 		}
 		if (stars > 0) {
 			s1.transform.localScale = new Vector3 (1, 1, 1);

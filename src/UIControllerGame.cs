@@ -23,7 +23,7 @@ public class UIControllerGame : MonoBehaviour {
 	public bool sPause;
 	public bool sWin;
 
-	bool w = true;
+	bool writeScore = true;
 
 
 	void Start () {
@@ -131,10 +131,10 @@ public class UIControllerGame : MonoBehaviour {
 		player.GetComponent<StepSounds> ().enabled = false;
 		// The time and death numbers are written only on the first frame of the win. Later frames
 		// would show the counts after they are reset below.
-		if (w) {
+		if (writeScore) {
 			TimeW.text = "" + (int)GetComponent<UIAllCounters>().timeN;
 			DeathW.text = "" + UIAllCounters.deathN;
-			w = false;
+			writeScore = false;
 		}
 		if (GetComponent<UIAllCounters>().stars > 0) {
 			s1.transform.localScale = new Vector3(1.3f,1.3f,1.3f);
